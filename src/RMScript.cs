@@ -566,6 +566,7 @@ public partial class RMScript : RandomMap {
         SetTriggerEffectParam("ProtoUnit", strUnit, false);
     }
     public void TriggerEffect_ModifyUnit() {
+        AddTriggerEffect("Modify Unit");
     }
     public void TriggerEffect_ModifyProtounit(int playerID, string strUnit, ModifyProtoUnitFields field, float delta) {
         // Defaults relativity to "Absolute".
@@ -588,12 +589,8 @@ public partial class RMScript : RandomMap {
         AddTriggerEffect("Set Player Defeated");
         SetTriggerEffectParamInt("Player", playerID, false);
     }
-    /// <summary>
-    /// Adds the same "Player Destroy All Buildings" effect as
-    /// TriggerEffect_PlayerDestroyAllBuildings.
-    /// </summary>
     public void TriggerEffect_PlayerDestroyAllUnits(int playerID) {
-        AddTriggerEffect("Player Destroy All Buildings");
+        AddTriggerEffect("Player Destroy All Units");
         SetTriggerEffectParamInt("Player", playerID, false);
     }
     public void TriggerEffect_PlayerDestroyAllBuildings(int playerID) {
