@@ -280,8 +280,8 @@ public partial class RMScript : RandomMap {
         // One coin flip decides the orientation of all quest areas and the lake, so they move
         // together between two layouts mirrored across the diagonal; the later branches must keep
         // testing this same value.
-        int randomInt_1 = RandInt(1, 2);
-        if (randomInt_1 == 1) {
+        int questLayout = RandInt(1, 2);
+        if (questLayout == 1) {
             area_Quest_A.SetLocation(0.25f, 0.60f);
         } else {
             area_Quest_A.SetLocation(0.60f, 0.25f);
@@ -291,7 +291,7 @@ public partial class RMScript : RandomMap {
         Area area_Quest_B = new Area("Quest_Area_B");
         area_Quest_B.SetQuest(true);
         area_Quest_B.SetSize(AreaTilesToFraction(400), AreaTilesToFraction(400));
-        if (randomInt_1 == 1) {
+        if (questLayout == 1) {
             area_Quest_B.SetLocation(0.50f, 0.75f);
         } else {
             area_Quest_B.SetLocation(0.75f, 0.50f);
@@ -301,7 +301,7 @@ public partial class RMScript : RandomMap {
         Area area_Quest_C = new Area("Quest_Area_C");
         area_Quest_C.SetQuest(true);
         area_Quest_C.SetSize(AreaTilesToFraction(400), AreaTilesToFraction(400));
-        if (randomInt_1 == 1) {
+        if (questLayout == 1) {
             area_Quest_C.SetLocation(0.75f, 0.65f);
         } else {
             area_Quest_C.SetLocation(0.65f, 0.75f);
@@ -313,7 +313,7 @@ public partial class RMScript : RandomMap {
         area_Quest_D.SetSize(AreaTilesToFraction(400), AreaTilesToFraction(400));
         // Unlike the other quest areas, D is not mirrored across the diagonal: it keeps x at 0.6
         // and only moves between y 0.1 and 0.8.
-        if (randomInt_1 == 1) {
+        if (questLayout == 1) {
             area_Quest_D.SetLocation(0.6f, 0.1f);
         } else {
             area_Quest_D.SetLocation(0.6f, 0.80f);
@@ -334,7 +334,7 @@ public partial class RMScript : RandomMap {
         smallLake.AddConstraint(avoidAll);
         smallLake.AddConstraint(shortPlayerConstraint);
         // The lake takes the corner the quest areas leave free in the chosen layout.
-        if (randomInt_1 == 1) {
+        if (questLayout == 1) {
             smallLake.SetLocation(0.75f, 0.25f);
         } else {
             smallLake.SetLocation(0.25f, 0.75f);
