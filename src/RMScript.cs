@@ -246,8 +246,8 @@ public partial class RMScript : RandomMap {
         Constraint resourceForestConstraint = new TypeDistanceConstraint("forest", "resource", 4.0f);
         Constraint forestForestConstraint = new ClassDistanceConstraint("forest vs forest", forestClass, 40.0f);
         Constraint smallForestConstraint = new ClassDistanceConstraint("small Avoid forest", forestClass, 10.0f);
-        Constraint goldGoldForestConstraint = new TypeDistanceConstraint("gold vs gold", "MineGold", 75.0f);
-        Constraint stoneStoneForestConstraint = new TypeDistanceConstraint("stone vs stone", "MineStone", 75.0f);
+        Constraint goldGoldConstraint = new TypeDistanceConstraint("gold vs gold", "MineGold", 75.0f);
+        Constraint stoneStoneConstraint = new TypeDistanceConstraint("stone vs stone", "MineStone", 75.0f);
         Constraint huntableHuntableConstraint = new TypeDistanceConstraint("deer vs deer", huntableType, 45.0f);
         Constraint huntableGoldConstraint = new TypeDistanceConstraint("deer vs gold", "gold", 5.0f);
         // A buffer distance is added on top of the base distance for the huntable-versus-resource
@@ -412,7 +412,7 @@ public partial class RMScript : RandomMap {
         goldClump.SetMaxDistance(XFractionToMeters(0.5f));
         goldClump.AddConstraint(avoidAll);
         goldClump.AddConstraint(shortPlayerConstraint);
-        goldClump.AddConstraint(goldGoldForestConstraint);
+        goldClump.AddConstraint(goldGoldConstraint);
         goldClump.AddConstraint(questTargetConstraint);
         // Gold and stone must stay 75 apart of their own kind, so on small maps fewer than the
         // asked count may fit.
@@ -424,7 +424,7 @@ public partial class RMScript : RandomMap {
         stoneMineClump.SetMaxDistance(XFractionToMeters(0.5f));
         stoneMineClump.AddConstraint(avoidAll);
         stoneMineClump.AddConstraint(shortPlayerConstraint);
-        stoneMineClump.AddConstraint(stoneStoneForestConstraint);
+        stoneMineClump.AddConstraint(stoneStoneConstraint);
         stoneMineClump.AddConstraint(questTargetConstraint);
         stoneMineClump.PlaceAtLoc(0, 0.5f, 0.5f, stoneAreas);
         SetStatusText("", 0.80f);
