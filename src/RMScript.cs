@@ -442,12 +442,10 @@ public partial class RMScript : RandomMap {
             Huntable.Place();
         }
         SetStatusText("", 0.83f);
-        // The -1 is always overwritten before use.
-        int predatorAreas = -1;
         ObjectDef predator = new ObjectDef("predator");
         // Between 1 and suggestedPredatorNum predators per group, rolled once; the group is placed
         // 2 * multiplier times.
-        predatorAreas = RandInt(1, suggestedPredatorNum);
+        int predatorAreas = RandInt(1, suggestedPredatorNum);
         predator.AddItem(predatorType, predatorAreas, 4.0f);
         predator.SetMinDistance(0.0f);
         predator.SetMaxDistance(XFractionToMeters(0.5f));
@@ -490,10 +488,8 @@ public partial class RMScript : RandomMap {
         fishClump.AddConstraint(landConstraint);
         fishClump.PlaceAtLoc(0, 0.5f, 0.5f, 3 * m_MapSizeMultiplier);
         SetStatusText("", 0.92f);
-        // The -1 is always overwritten before use.
-        int berryAreas = -1;
         ObjectDef berryclump = new ObjectDef("BerryBush");
-        berryAreas = 3 * m_MapSizeMultiplier;
+        int berryAreas = 3 * m_MapSizeMultiplier;
         berryclump.AddItem("BerryBush", 4, 3.0f);
         berryclump.SetMinDistance(0.0f);
         berryclump.SetMaxDistance(XFractionToMeters(0.5f));
