@@ -445,8 +445,8 @@ public partial class RMScript : RandomMap {
         ObjectDef predator = new ObjectDef("predator");
         // Between 1 and suggestedPredatorNum predators per group, rolled once; the group is placed
         // 2 * multiplier times.
-        int predatorAreas = RandInt(1, suggestedPredatorNum);
-        predator.AddItem(predatorType, predatorAreas, 4.0f);
+        int predatorsPerGroup = RandInt(1, suggestedPredatorNum);
+        predator.AddItem(predatorType, predatorsPerGroup, 4.0f);
         predator.SetMinDistance(0.0f);
         predator.SetMaxDistance(XFractionToMeters(0.5f));
         predator.AddConstraint(avoidAll);
